@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ScrollScript : MonoBehaviour
+{
+	/// <summary>
+	/// Per-second velocity is speed times direction per axis; defaults give 3 units per second to
+	/// the left.
+	/// </summary>
+	public Vector2 speed = new Vector2(3, 0);
+	public Vector2 direction = new Vector2(-1, 0);
+	void Update()
+	{
+		Vector3 movement =
+			new Vector3(
+				speed.x * direction.x,
+				speed.y * direction.y,
+				0);
+		
+		// Scaling by deltaTime keeps the speed independent of frame rate.
+		movement *= Time.deltaTime;
+		transform.Translate(movement);
+	}
+}
