@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// One script serves several tool objects; the branch taken depends on this object's own name
@@ -137,9 +136,6 @@ public class CollisionScript : MonoBehaviour {
 				
 				GameObject.Find ("glue").GetComponent<BoxCollider> ().enabled = false;
 				
-				// This disables the nut-bolt collider, not a glue collider, so the glue step also
-				// blocks a later nut-bolt trigger in the same scene.
-				GameObject.Find ("ncollider").GetComponent<BoxCollider> ().enabled = false;
 				Destroy(other.gameObject.GetComponent<BoxCollider>());
 
 				gameObject.transform.localRotation = Quaternion.Euler(0f,0f,154.5f);

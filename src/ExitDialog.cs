@@ -33,8 +33,11 @@ public class ExitDialog : MonoBehaviour {
 	}
 	void BtnRate()
 	{
-		// Unlike BtnNo, this one leaves playbtn and ratebtn disabled.
 		GameManager.Instance.b_ExitDialogEnable = false;
 		iTween.MoveTo(gameObject,iTween.Hash ("position", new Vector3(10,0,0),"easeType", iTween.EaseType.easeOutQuad,"time", 0.3f,"oncomplete",string.Empty,"oncompletetarget",this.gameObject));
+		GameObject.Find ("playbtn").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find ("ratebtn").GetComponent<tk2dButton>().enabled = true;
+		// The flag is already cleared, so the store link opens.
+		TsAdsManager.RateUs ();
 	}
 }

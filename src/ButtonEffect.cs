@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The menu's and the final level's button effect: the same pulse as ScaleBtnEffect.
+/// </summary>
+public class ButtonEffect : ScaleBtnEffect {
+}

@@ -1,0 +1,1 @@
+public enum GameType { Game2D, Game3D }
