@@ -56,11 +56,16 @@ public class TsAdsManager : MonoBehaviour
 			AccountNameLoc = GameAccount.ToString ();
 			GameGenreLoc = GameGenre.ToString ();
 
+#if UNITY_IOS
+			AMBannerLoc = APBannerID;
+			AMInterstitialLoc = APInterstitialID;
+#else
 			AMBannerLoc = PSBannerID;
 			AMInterstitialLoc = PSInterstitialID;
-			// Only the Android Unity Ads ID is copied; the Apple IDs and URL are never stored
-			// here.
+#endif
 			AndroidUnityIDLoc = PSUnityID;
+			IOSUnityIDLoc = APUnityID;
+			AppleUrlLoc = AppleURL;
 			GooglePackageLoc = GooglePackage;
 			
 			InitializeAdmobBanner ();
@@ -131,7 +136,11 @@ public class TsAdsManager : MonoBehaviour
 	public void InitializeUnityAds ()
 	{
 		string AppID = null;
+#if UNITY_IOS
+		AppID = IOSUnityIDLoc;
+#else
 		AppID = AndroidUnityIDLoc;
+#endif
 			
 		// Initialization is skipped on platforms where Unity Ads is not supported.
 		if (UnityEngine.Advertisements.Advertisement.isSupported) {
@@ -167,7 +176,11 @@ public class TsAdsManager : MonoBehaviour
 	{
 		// Store links do nothing while the exit dialog is open.
 		if (!GameManager.Instance.b_ExitDialogEnable)
+#if UNITY_IOS
+			Application.OpenURL (AppleUrlLoc);
+#else
 			Application.OpenURL ("market://details?id=" + GooglePackageLoc);
+#endif
 	}
 
 	public static void LoadMoreFun ()
