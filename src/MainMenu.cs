@@ -3,12 +3,12 @@ using UnityEngine;
 public class MainMenu : MonoBehaviour {
 
 	// Use this for initialization
-	public static float t;
+	public static float voiceNumber;
 	void Start () {
-		t = 0;
-		// Random.Range with ints excludes the upper bound, so t is 1 to 5 and matches voice1 to
-		// voice5.
-		t = Random.Range(1,6);
+		voiceNumber = 0;
+		// Random.Range with ints excludes the upper bound, so voiceNumber is 1 to 5 and matches
+		// voice1 to voice5.
+		voiceNumber = Random.Range(1,6);
 				// The background sound is only started if it is not already playing, so a return
 				// to the menu does not restart it.
 				if (!GameObject.Find ("bgsound").GetComponent<AudioSource> ().isPlaying) {
@@ -67,7 +67,7 @@ public class MainMenu : MonoBehaviour {
 	
 	public static void taskParticle()
 	{
-				t = Random.Range (1,6);
+				voiceNumber = Random.Range (1,6);
 
 		
 			// Needs particle1 to particle6 in the loaded scene.
@@ -75,29 +75,30 @@ public class MainMenu : MonoBehaviour {
 				GameObject.Find ("particle" + i).GetComponent<ParticleSystem> ().Play ();
 			}
 		
-				GameObject.Find ("voice" + t).GetComponent<AudioSource> ().Play ();
+				GameObject.Find ("voice" + voiceNumber).GetComponent<AudioSource> ().Play ();
 	}
 	public static void taskCompleteParticle ()
 	{
-				t = UnityEngine.Random.Range (1, 6);
-			GameObject.Find ("voice" + t).GetComponent<AudioSource> ().Play ();
-		for (int ill2 =1 ;ill2 <=6; ill2++) {
-			GameObject.Find ("finaltaskparticles" + ill2).GetComponent<ParticleSystem> ().Play ();
+				voiceNumber = UnityEngine.Random.Range (1, 6);
+			GameObject.Find ("voice" + voiceNumber).GetComponent<AudioSource> ().Play ();
+		for (int i =1 ;i <=6; i++) {
+			GameObject.Find ("finaltaskparticles" + i).GetComponent<ParticleSystem> ().Play ();
 		}
 	}
 
 	public  static void taskafterattachParts()
 	{
 
-				t = Random.Range (1, 6);
-				GameObject.Find ("voice" + t).GetComponent<AudioSource> ().Play ();
+				voiceNumber = Random.Range (1, 6);
+				GameObject.Find ("voice" + voiceNumber).GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("fixnewpar").GetComponent<ParticleSystem> ().Play ();
 	}
 	// Update is called once per frame
 	void Update () 
 	{
-		// t is rolled again every frame, though each static method draws its own value before use.
-		t = Random.Range (1, 6);
+		// voiceNumber is rolled again every frame, though each static method draws its own value
+		// before use.
+		voiceNumber = Random.Range (1, 6);
 		// Landscape orientation is set again on every frame.
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 	}
