@@ -150,9 +150,6 @@ public class TsAdsManager : MonoBehaviour
 
 	public static void ShowUnityAd ()
 	{
-		string AppID = null;
-		AppID = AndroidUnityIDLoc;
-			
 		// Falls back to the AdMob interstitial when no Unity ad is ready.
 		if (UnityEngine.Advertisements.Advertisement.IsReady ()) {
 			UnityEngine.Advertisements.Advertisement.Show ();
